@@ -534,7 +534,7 @@ namespace Telerik.WebControls
 		{
 			// The parent must be set here before CreateChildControls runs, or it throws.
 			this._parent = instance;
-			if (instance.Orientation == RadToolbarOrientation.HORIZONTAL)
+			if (instance.Orientation == RadToolbarOrientation.Horizontal)
 			{
 				cell.Attributes.Add("class", this._parent.RuntimeSkin + "_radtoolbar_horizontal");
 			}
