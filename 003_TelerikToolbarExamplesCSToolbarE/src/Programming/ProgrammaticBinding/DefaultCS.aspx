@@ -1,0 +1,12 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="Telerik.ToolbarExamplesCS.Toolbar.Examples.Programming.ProgrammaticBinding.DefaultCS" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+	<title>RadToolbar: ProgrammaticBinding</title>
+</head>
+<body>
+	<form id="form1" runat="server">
+		<radT:RadToolbar ID="toolbar1" runat="server" />
+	</form>
+</body>
+</html>
