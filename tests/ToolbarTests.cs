@@ -155,6 +155,20 @@ namespace Telerik.WebControls.Tests
 		}
 
 		[Fact]
+		public void DataBindingWithoutFieldsUsesTheItemTextAndOnlyListsAreSources()
+		{
+			RadToolbar toolbar = new RadToolbar();
+			toolbar.DataSource = new string[] { "cut", "copy" };
+			toolbar.DataBind();
+			RadToolbarButton copy = (RadToolbarButton) toolbar.Items[1];
+			Assert.Equal("copy", copy.CommandName);
+			Assert.Equal("copy", copy.ButtonText);
+			Assert.Equal("copy", copy.ButtonImage);
+
+			Assert.Throws<ArgumentException>(() => toolbar.DataSource = 42);
+		}
+
+		[Fact]
 		public void PostedDataUpdatesTheButtonsAndTheOrientation()
 		{
 			RadToolbar toolbar = NewToolbar();
