@@ -22,14 +22,13 @@ namespace Telerik.WebControls.Tests
 	{
 		#region Members
 		private readonly Process server;
-		private readonly string root;
 		public readonly string BaseUrl;
 		public readonly ChromeDriver Browser;
 		#endregion
 
 		public Site()
 		{
-			root = AppDomain.CurrentDomain.BaseDirectory;
+			string root = AppDomain.CurrentDomain.BaseDirectory;
 			while (!File.Exists(Path.Combine(root, "start.sh"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
 
 			int port = FreePort();

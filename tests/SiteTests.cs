@@ -78,7 +78,7 @@ namespace Telerik.WebControls.Tests
 				site.Open(page);
 				for (int postBack = 0; postBack < 2; postBack++)
 				{
-					var buttons = site.Browser.FindElements(By.CssSelector("#toolbar1 div[title]"));
+					System.Collections.Generic.IList<IWebElement> buttons = site.Browser.FindElements(By.CssSelector("#toolbar1 div[title]"));
 					Assert.Equal(3, buttons.Count);
 					string[] names = { "new", "open", "save" };
 					for (int i = 0; i < 3; i++)
