@@ -8,6 +8,7 @@ PORT=${PORT:-8080}
 FASTCGI_PORT=${FASTCGI_PORT:-9000}
 
 run=$(mktemp -d)
+chmod o+x "$run" # nginx's workers, nobody when root starts it, keep their temp folders in it
 sed -e "s/127.0.0.1:8080/127.0.0.1:$PORT/" -e "s/127.0.0.1:9000/127.0.0.1:$FASTCGI_PORT/" \
 	-e "s|/tmp/radtoolbar-nginx|$run/nginx|" -e "s|nginx.pid|$run/nginx.pid|" nginx.conf > "$run/nginx.conf"
 

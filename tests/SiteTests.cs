@@ -4,6 +4,7 @@ namespace Telerik.WebControls.Tests
 
 	using System;
 	using System.Globalization;
+	using System.Net;
 	using OpenQA.Selenium;
 	using Xunit;
 
@@ -150,6 +151,17 @@ namespace Telerik.WebControls.Tests
 						Assert.EndsWith(name == chosen ? "_toggled" : "_normal", site.Button(name).GetAttribute("class"));
 					}
 				}
+			}
+		}
+
+		[Fact]
+		public void ALargeFormPostGetsThePageBack()
+		{
+			using (WebClient client = new WebClient())
+			{
+				client.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+				string page = client.UploadString(site.BaseUrl + Pages("Programming/ServerEvents")[1], "note=" + new string('a', 70000));
+				Assert.Contains("id=\"toolbar1\"", page);
 			}
 		}
 
