@@ -98,9 +98,14 @@ namespace Telerik.WebControls.Tests
 			foreach (string page in Pages("Programming/ProgrammaticBinding"))
 			{
 				site.Open(page);
-				Assert.Equal(3, site.Browser.FindElements(By.CssSelector("#toolbar1 div.default_radbutton_normal[title$=' Document']")).Count);
-				Assert.Single(site.Browser.FindElements(By.CssSelector("#toolbar1 div.default_radseparator_h")));
-				Assert.Equal("default_radtbutton_text_toggled", site.Button("toggle button").GetAttribute("class"));
+				foreach (string state in new string[] { "toggled", "normal" })
+				{
+					Assert.Equal(3, site.Browser.FindElements(By.CssSelector("#toolbar1 div.default_radbutton_normal[title$=' Document']")).Count);
+					Assert.Single(site.Browser.FindElements(By.CssSelector("#toolbar1 div.default_radseparator_h")));
+					Assert.Equal("default_radtbutton_text_" + state, site.Button("toggle button").GetAttribute("class"));
+					site.Button("toggle button").Click();
+					site.PostBack(() => site.Browser.ExecuteScript("document.forms[0].submit();"));
+				}
 			}
 		}
 

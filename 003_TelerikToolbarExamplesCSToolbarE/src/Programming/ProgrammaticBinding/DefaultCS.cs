@@ -15,11 +15,13 @@ namespace Telerik.ToolbarExamplesCS.Toolbar.Examples.Programming.ProgrammaticBin
 	{
 		protected RadToolbar toolbar1;
 		/// <summary>
-		/// Buttons are added on every request, postbacks included, so the toolbar has its items
-		/// each time the page is built.
+		/// Buttons are added on the first request only; on a postback the toolbar restores them,
+		/// with their toggle state, from view state and the posted data.
 		/// </summary>
 		private void Page_Load( Object sender, EventArgs e )
 		{
+			if (IsPostBack) return;
+
 			// Add the buttons
 			RadToolbarButton button1 = new RadToolbarButton();
 			button1.CommandName = "new";
@@ -40,8 +42,7 @@ namespace Telerik.ToolbarExamplesCS.Toolbar.Examples.Programming.ProgrammaticBin
 
 			RadToolbarToggleButton button4 = new RadToolbarToggleButton();
 			button4.CommandName = "toggle";
-			// Starts in the pressed state on each request, since the button is recreated with
-			// Toggled set to true.
+			// Starts in the pressed state; after that the visitor's toggling is kept.
 			button4.Toggled = true;
 			// TextOnly shows ButtonText instead of an image, so the fixed 90 pixel width keeps the
 			// label from being cramped.

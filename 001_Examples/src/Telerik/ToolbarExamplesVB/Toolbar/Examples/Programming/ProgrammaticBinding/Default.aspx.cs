@@ -13,11 +13,13 @@ namespace Telerik.ToolbarExamplesVB.Toolbar.Examples.Programming.ProgrammaticBin
         }
 
         /// <summary>
-        /// Buttons are created on every request, including postbacks, because programmatically
-        /// added items must be rebuilt each time to exist for events.
+        /// Buttons are created on the first request only; on a postback the toolbar rebuilds
+        /// them, with their toggle state, from view state and the posted data.
         /// </summary>
         private void Page_Load(System.Object sender, System.EventArgs e)
         {
+            if (this.IsPostBack) return;
+
             Telerik.WebControls.RadToolbarButton newBtn = new Telerik.WebControls.RadToolbarButton();
             newBtn.CommandName = "new";
             newBtn.ButtonImage = "new.gif";
