@@ -1382,10 +1382,10 @@ namespace Telerik.WebControls
 					}
 
 					// The button is found by command name, so two buttons sharing a command name
-					// resolve to whichever one the lookup returns; a name with no match passes
-					// null on to RaiseOnClickEvent.
+					// resolve to whichever one the lookup returns; a name with no match raises no
+					// event.
 					RadToolbarButton button = _toolbarItems.GetButtonByCommandName(eventParams[1]);
-					RaiseOnClickEvent(button);
+					if (button != null) RaiseOnClickEvent(button);
 					break;
 			}
 		}
@@ -1506,8 +1506,6 @@ namespace Telerik.WebControls
 			// button ask for it. The bubble event is raised in every case.
 			if (OnClickDelegateCache != null) 
 			{
-				// A null button, from an unmatched command name, throws here or at the bubble
-				// step.
 				if(this.CausesValidation && button.CausesValidation) Page.Validate();					
 				OnClickDelegateCache(this, args);
 			}
