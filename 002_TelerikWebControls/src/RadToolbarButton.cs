@@ -110,7 +110,7 @@ namespace Telerik.WebControls
 			}
 			set 
 			{ 
-				// Command names are written unescaped into browser script and compared for
+				// Command names are escaped where they go into browser script, and compared for
 				// uniqueness; '#' and ',' are refused outright. A null value throws here too.
 				if (value.IndexOf("#") != -1 || value.IndexOf(",") != -1)
 				{
@@ -424,7 +424,7 @@ namespace Telerik.WebControls
 			// be set before Start runs.
 			sb.AppendFormat("window.{0} = new RadToolbarButton('{0}','{1}');", this.ClientID, this.ParentToolbar.ClientID);
 			sb.AppendFormat("{0}.IsToggle = {1};", this.ClientID, this.IsToggle().ToString().ToLower());
-			sb.AppendFormat("{0}.CommandName = '{1}';", this.ClientID, this.CommandName);
+			sb.AppendFormat("{0}.CommandName = '{1}';", this.ClientID, this.ParentToolbar.QuoteJScriptString(this.CommandName));
 			sb.AppendFormat("{0}.Enabled = {1};", this.ClientID, this.Enabled.ToString().ToLower());
 			sb.AppendFormat("{0}.Hidden = {1};", this.ClientID, this.Hidden.ToString().ToLower());
 			sb.AppendFormat("{0}.DisplayType = '{1}';", this.ClientID, this.DisplayType);

@@ -72,9 +72,8 @@ namespace Telerik.WebControls
             // An empty group is left out of the client script, so the button toggles on its own.
             if (ButtonGroup != string.Empty)
             {
-                // ButtonGroup is placed inside single quotes unescaped, so a quote in the value
-                // breaks the script.
-                sb.AppendFormat("{0}.ButtonGroup = '{1}';", this.ClientID, ButtonGroup);
+                // ButtonGroup is escaped, as it is placed inside single quotes.
+                sb.AppendFormat("{0}.ButtonGroup = '{1}';", this.ClientID, this.ParentToolbar.QuoteJScriptString(ButtonGroup));
             }
         }
 

@@ -77,7 +77,7 @@ RadToolbar.prototype.ButtonClicked = function (button)
 
 	if (!this.AutoPostBack) return;
 	if (this.CausesValidation && button.CausesValidation && typeof (Page_ClientValidate) == "function" && !Page_ClientValidate()) return;
-	eval(this.PostBackFunction.replace("@@arguments@@", "onclick#" + button.CommandName));
+	eval(this.PostBackFunction.replace("@@arguments@@", ("onclick#" + button.CommandName).replace(/\\/g, "\\\\").replace(/'/g, "\\'")));
 };
 
 /// <summary>
