@@ -520,6 +520,8 @@ namespace Telerik.WebControls
 					this.Attributes.Add(xmlAtt.Name, xmlAtt.Value);
 				}
 			}
+			// The Visible getter reads the control's own flag, so it follows the loaded value.
+			base.Visible = (bool)this.controlProperties["Visible"];
 		}
 		#endregion
 
