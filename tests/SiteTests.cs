@@ -30,8 +30,8 @@ namespace Telerik.WebControls.Tests
 		{
 			return new string[]
 			{
-				"001_Examples/src/Telerik/ToolbarExamplesVB/Toolbar/Examples/" + example + "/Default.aspx",
-				"003_TelerikToolbarExamplesCSToolbarE/src/" + example + "/DefaultCS.aspx"
+				"Telerik/ToolbarExamplesVB/Toolbar/Examples/" + example + "/Default.aspx",
+				"Telerik/ToolbarExamplesCS/Toolbar/Examples/" + example + "/DefaultCS.aspx"
 			};
 		}
 
