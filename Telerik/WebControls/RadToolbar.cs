@@ -1007,7 +1007,7 @@ namespace Telerik.WebControls
 			// Horizontal puts the end cells and the visible items as cells in a single row.
 			// Vertical gives each item its own row between a top row and a bottom row, and adds
 			// hidden items as well.
-			if ((int) Orientation == (int) RadToolbarOrientation.Horizontal) 
+			if (Orientation == RadToolbarOrientation.Horizontal) 
 			{ 
 				outer = new HtmlTableRow()	;	
 				this.Controls.Add(outer);
@@ -1080,7 +1080,7 @@ namespace Telerik.WebControls
 			HtmlTableCell cell = AddEndCell(row);
 			cell.Attributes.Add("id", ClientID + "_botright");
 
-			if((int)cellOrientation == (int) RadToolbarOrientation.Horizontal)
+			if(cellOrientation == RadToolbarOrientation.Horizontal)
 			{
 				cell.Attributes.Add("class", this.RuntimeSkin + "_radtoolbar_right");
 			}
@@ -1101,7 +1101,7 @@ namespace Telerik.WebControls
 			HtmlTableCell cell = AddEndCell(row);
 			cell.Attributes.Add("id", ClientID + "_topleft");
 
-			if((int)cellOrientation == (int) RadToolbarOrientation.Horizontal)
+			if(cellOrientation == RadToolbarOrientation.Horizontal)
 			{
 				cell.Attributes.Add("class", this.RuntimeSkin + "_radtoolbar_left");
 			}
@@ -1425,7 +1425,7 @@ namespace Telerik.WebControls
 
 		private void SyncrhonizeControls(RadToolbarItem newItem)
 		{
-			if ((int) Orientation == (int) RadToolbarOrientation.Horizontal)
+			if (Orientation == RadToolbarOrientation.Horizontal)
 			{
 				SyncHorizontal(newItem);
 			}

@@ -503,7 +503,7 @@ namespace Telerik.WebControls
 				// Known keys keep the type of their default; e.g. "Enabled"="False" becomes the
 				// bool false.
 				if (v is string)
-					this.controlProperties[xmlAtt.Name] = Convert.ToString(xmlAtt.Value);
+					this.controlProperties[xmlAtt.Name] = xmlAtt.Value;
 				else if (v is int)
 					this.controlProperties[xmlAtt.Name] = Convert.ToInt32(xmlAtt.Value);
 				else if (v is Enum)

@@ -85,9 +85,9 @@ namespace Telerik.WebControls
         {
             bool ret = false;
             ret = base.ProcessPostData(state);
-            if (this.Toggled != (state[(int)SerializationFlags.Toggled] == "1" ? true : false))
+            if (this.Toggled != (state[(int)SerializationFlags.Toggled] == "1"))
             {
-                Toggled = state[(int)SerializationFlags.Toggled] == "1" ? true : false;
+                Toggled = state[(int)SerializationFlags.Toggled] == "1";
                 ret = true;
             }
 
