@@ -846,9 +846,7 @@ namespace Telerik.WebControls
 		}
 		private void LoadDataSource() 
 		{
-			IEnumerable rootList = null;
-			
-			rootList = ConvertToIEnumerable(DataSource, DataMember);
+			IEnumerable rootList = ConvertToIEnumerable(DataSource, DataMember);
 			
 			if (rootList != null) 
 			{
@@ -1124,7 +1122,6 @@ namespace Telerik.WebControls
 		private string GenerateArray(ArrayType type)
 		{
 			StringBuilder Buffer = new StringBuilder();
-			Buffer.AppendFormat("" ,"");
 			
 			switch (type)
 			{
@@ -1159,8 +1156,7 @@ namespace Telerik.WebControls
 			if(tempBuffer != string.Empty)
 			{
 				//remove trailing comma
-				string finalBuffer = tempBuffer.Remove(tempBuffer.Length - 1, 1);
-				return finalBuffer;
+				return tempBuffer.Remove(tempBuffer.Length - 1, 1);
 			}
 
 			return string.Empty;
@@ -1356,10 +1352,7 @@ namespace Telerik.WebControls
 		/// </summary>
 		public bool LoadPostData(string postDataKey, NameValueCollection postCollection)
 		{
-			string data = postCollection[HiddenInputName];
-
-			bool somethingChanged = ProcessPostData(data);
-			return somethingChanged;
+			return ProcessPostData(postCollection[HiddenInputName]);
 		}
 
 		/// <summary>
@@ -1405,20 +1398,18 @@ namespace Telerik.WebControls
 		private void CheckToggleButtons()
 		{
 			Hashtable groups = new Hashtable();
-			RadToolbarToggleButton temp;
         
 			// Only toggle buttons that have a non-empty group and are toggled are counted; the
 			// first group found with a second toggled button throws.
-			foreach (RadToolbarButton btn in _toolbarItems.ToggleButtons)
+			foreach (RadToolbarToggleButton toggleButton in _toolbarItems.ToggleButtons)
 			{
-				temp = (RadToolbarToggleButton)btn;
-				if (temp.ButtonGroup != string.Empty && temp.Toggled)
+				if (toggleButton.ButtonGroup != string.Empty && toggleButton.Toggled)
 				{					
-					if (groups[temp.ButtonGroup] != null)
+					if (groups[toggleButton.ButtonGroup] != null)
 					{
 						throw new Exception("No two toggle buttons of the same button group may be toggled at the same time.");
 					}
-					groups[temp.ButtonGroup] = 1;
+					groups[toggleButton.ButtonGroup] = 1;
 				}	
 			}
 		}

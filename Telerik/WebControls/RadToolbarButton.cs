@@ -545,7 +545,6 @@ namespace Telerik.WebControls
 				cell.Attributes.Add("class", this._parent.RuntimeSkin + "_radtoolbar_vertical");
 			}
 			cell.Controls.Add(this);
-			return;
 		}
 		#endregion
 

@@ -114,8 +114,7 @@ namespace Telerik.WebControls
 
 		internal override System.Xml.XmlElement SerializeToXML(System.Xml.XmlDocument xmlDoc)
 		{
-			System.Xml.XmlElement toolBarItemEle =  xmlDoc.CreateElement("Separator");
-			return toolBarItemEle;
+			return xmlDoc.CreateElement("Separator");
 		}
 
 		/// <summary>

@@ -111,8 +111,7 @@ namespace Telerik.WebControls
 
         internal override System.Xml.XmlElement SerializeToXML(System.Xml.XmlDocument xmlDoc)
         {
-            System.Xml.XmlElement toolBarItemEle = xmlDoc.CreateElement("TemplateButton");
-            return toolBarItemEle;
+            return xmlDoc.CreateElement("TemplateButton");
         }
 
         internal override void BeforeAddToCollection(RadToolbarItemCollection collection)

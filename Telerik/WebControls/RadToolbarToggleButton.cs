@@ -83,8 +83,7 @@ namespace Telerik.WebControls
         /// </summary>
         internal override bool ProcessPostData(string[] state)
         {
-            bool ret = false;
-            ret = base.ProcessPostData(state);
+            bool ret = base.ProcessPostData(state);
             if (this.Toggled != (state[(int)SerializationFlags.Toggled] == "1"))
             {
                 Toggled = state[(int)SerializationFlags.Toggled] == "1";

@@ -19,8 +19,7 @@ namespace Telerik.WebControls.Design
 			// set a reference to the relevant component 
 			RadToolbar toolbar = (RadToolbar)this.Component; 
 			
-			string message = "<div id=" + toolbar.ClientID + " style=\"" + toolbar.Attributes["style"] + "\">RadToolBar</div>";
-			return message; 
+			return "<div id=" + toolbar.ClientID + " style=\"" + toolbar.Attributes["style"] + "\">RadToolBar</div>";
 		} 
 	} 
 } 

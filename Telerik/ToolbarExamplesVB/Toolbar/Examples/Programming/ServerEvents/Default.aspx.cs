@@ -19,14 +19,14 @@ namespace Telerik.ToolbarExamplesVB.Toolbar.Examples.Programming.ServerEvents
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set
             {
-                if ((this._toolbar1 != null))
+                if (this._toolbar1 != null)
                 {
                     // Detach from the old toolbar before swapping, so a replaced toolbar never
                     // keeps calling this page's click handler.
                     this._toolbar1.OnClick -= new Telerik.WebControls.RadToolbar.OnClickDelegate(this.toolbar1_OnClick);
                 }
                 this._toolbar1 = value;
-                if ((this._toolbar1 != null))
+                if (this._toolbar1 != null)
                 {
                     this._toolbar1.OnClick += new Telerik.WebControls.RadToolbar.OnClickDelegate(this.toolbar1_OnClick);
                 }
