@@ -1335,7 +1335,7 @@ namespace Telerik.WebControls
 				// Parts whose command name matches no button are skipped; the button itself
 				// decides whether its remaining entries changed anything.
 				string[] subParameters = mainParameters[i].Split(',');
-				RadToolbarButton match = Items.GetButtonByCommandName(subParameters[0]);
+				RadToolbarButton match = Items.GetButtonByCommandName(subParameters[(int)SerializationFlags.CommandName]);
 				if (match != null && (match.ProcessPostData(subParameters))) somethingChanged = true;
 			}
 

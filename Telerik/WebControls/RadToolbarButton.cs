@@ -448,21 +448,21 @@ namespace Telerik.WebControls
 		}
 
 		/// <summary>
-		/// The state array must hold at least three entries; entry 1 is enabled and entry 2 is
-		/// hidden, each "1" for true.
+		/// The state array is indexed by SerializationFlags and must reach the Hidden entry; the
+		/// Enabled and Hidden entries are each "1" for true.
 		/// </summary>
 		internal override bool ProcessPostData(string[] state)
 		{
 			bool hasDelta = false;
 			#region Update Enabled, Hidden property
-			if (this.Enabled != (state[1] == "1"))
+			if (this.Enabled != (state[(int)SerializationFlags.Enabled] == "1"))
 			{
-				this.Enabled = state[1]=="1";
+				this.Enabled = state[(int)SerializationFlags.Enabled]=="1";
 				hasDelta = true;
 			}
-			if (this.Hidden != (state[2] == "1"))
+			if (this.Hidden != (state[(int)SerializationFlags.Hidden] == "1"))
 			{
-				this.Hidden = state[2]=="1";
+				this.Hidden = state[(int)SerializationFlags.Hidden]=="1";
 				hasDelta = true;
 			}
 			#endregion
