@@ -32,7 +32,7 @@ namespace Telerik.WebControls
 	public class RadToolbar : Telerik.RadToolbarUtils.RadSkinnableControl, IPostBackEventHandler, INamingContainer, IPostBackDataHandler
 	{
 		#region Private Members
-		enum ArrayType {ButtonID,ButtonCommand,ImageID} //The actual array types to render.
+		enum ArrayType {ButtonID,ButtonCommand,SeparatorID} //The actual array types to render.
 		private RadToolbarItemCollection _toolbarItems;
 		private object _dataSource;
 		#endregion
@@ -333,7 +333,7 @@ namespace Telerik.WebControls
 		{
 			get
 			{								
-				// this matches the default skins dir and is used to locate the skins webresources.axd verison on runtime
+				// this matches the default skins dir and is used to locate the skins WebResource.axd verison on runtime
 				return "default";
 			}
 		}
@@ -1141,7 +1141,7 @@ namespace Telerik.WebControls
 					}	
 					break;
 
-				case ArrayType.ImageID:
+				case ArrayType.SeparatorID:
 					foreach (RadToolbarSeparator item in _toolbarItems.Separators)
 					{
 						if (item.Visible) Buffer.AppendFormat("'{0}'," , item.ClientID);
@@ -1194,7 +1194,7 @@ namespace Telerik.WebControls
 
 			// SEP ID
 			if (Items.Separators.Count > 0)
-				sb.AppendFormat("window[\"{0}\"].SeparatorIDArray = new Array({1});" , ClientID , GenerateArray(ArrayType.ImageID));
+				sb.AppendFormat("window[\"{0}\"].SeparatorIDArray = new Array({1});" , ClientID , GenerateArray(ArrayType.SeparatorID));
 
 			//rest of the settings
 			sb.AppendFormat("window[\"{0}\"].UniqueID = '{1}';" , ClientID , UniqueID);
@@ -1414,7 +1414,7 @@ namespace Telerik.WebControls
 			}
 		}
 
-		private void SyncrhonizeControls(RadToolbarItem newItem)
+		private void SynchronizeControls(RadToolbarItem newItem)
 		{
 			if (Orientation == RadToolbarOrientation.Horizontal)
 			{
@@ -1530,7 +1530,7 @@ namespace Telerik.WebControls
 			// Syncronize code
 			if (Page != null && Page.IsPostBack && ChildControlsCreated)
 			{
-				SyncrhonizeControls(item);
+				SynchronizeControls(item);
 			}
 
 			RadToolbarItemAddedEventArgs args = new RadToolbarItemAddedEventArgs(item);			

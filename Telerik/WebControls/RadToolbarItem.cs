@@ -36,7 +36,7 @@ namespace Telerik.WebControls
 		/// </summary>
 		internal abstract void AddToControls(HtmlTableCell cell, RadToolbar instance);
 
-		#region Unaccessable inherited properties duzzed out
+		#region Unaccessable inherited properties
 		/// <summary>
 		/// These overrides make the styling properties fixed and hide them from the designer, since
 		/// an item's look comes from the toolbar skin instead.

@@ -42,10 +42,10 @@ namespace Telerik.ToolbarExamplesVB.Toolbar.Examples.Functionality.Skinning
         /// </summary>
         protected void Checked(object sender, System.EventArgs e)
         {
-            System.Web.UI.WebControls.RadioButton cb = (System.Web.UI.WebControls.RadioButton)sender;
+            System.Web.UI.WebControls.RadioButton rb = (System.Web.UI.WebControls.RadioButton)sender;
             // The radio button's visible text doubles as the skin name, so each label must match a
             // skin exactly or the toolbar cannot find it.
-            this.RadToolbar1.Skin = cb.Text;
+            this.RadToolbar1.Skin = rb.Text;
         }
     }
 }
